@@ -1,0 +1,11 @@
+using System;
+
+namespace Undying
+{
+    [Serializable]
+    public class ItemDescription
+    {
+        public string itemId;
+        public int count;
+    }
+}
