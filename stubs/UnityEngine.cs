@@ -54,7 +54,7 @@ namespace UnityEngine
         /// </summary>
         public void SendMessage(string methodName)
         {
-            foreach (var component in components.ToArray())
+            foreach (var component in components)
             {
                 component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)?.Invoke(component, null);
             }
@@ -137,7 +137,6 @@ namespace UnityEngine
 
         public Material(Material source)
         {
-            name = source.name;
             floats = new Dictionary<int, float>(source.floats);
             keywords = new HashSet<string>(source.keywords);
         }
